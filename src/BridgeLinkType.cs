@@ -1,0 +1,8 @@
+public enum BridgeLinkType
+{
+    BridgeGirder,
+    BridgeBeam,
+    BridgeCable,
+    BridgeReinforcedGirder,
+    BridgeSteel,
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class BridgeSaveData
+{
+    public List<BridgeLinkSaveData> Links;
+}

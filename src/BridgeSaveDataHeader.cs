@@ -1,0 +1,5 @@
+public class BridgeSaveDataHeader
+{
+    public int ID;
+    public int SaveDataVersion;
+}

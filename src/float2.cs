@@ -1,0 +1,5 @@
+public class float2
+{
+    public float x;
+    public float y;
+}
